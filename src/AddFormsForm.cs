@@ -95,7 +95,6 @@ namespace LawFormsCs
                     true);
                 //Stamp the form
                 PdfReader reader = new PdfReader((String)form.Form);
-                PdfReader.unethicalreading = true;
                 // The reader opens the template, not the copy, so FileMode.Create can recreate the
                 // destination file while the template is still being read.
                 PdfStamper stamper = new PdfStamper(reader, new FileStream(Application.StartupPath + @"\Profiles\" + parentForm.name + @"\" + this.selectedNode.Text + @"\" + form.Name, FileMode.Create));
