@@ -108,7 +108,7 @@ namespace LawFormsCs
 
                 // Only this exact template path is filled in. The comparison is case-sensitive, so
                 // renaming the file or its folder turns the filling off.
-                if (form.Form.Equals(Application.StartupPath + @"\Forms\Divorce Forms Without Children\Affidavit of Plaintiff (for Uncontested Divorce) (Form Only).pdf"))
+                if (form.Form.Equals(Path.Combine(Application.StartupPath + @"\Forms\Divorce Forms Without Children", "Affidavit of Plaintiff (for Uncontested Divorce) (Form Only).pdf")))
                 {
                     Debug.Write("Got Here");
                     fields.SetField("PLAINTIFF", clientRow["Plaintiff"].ToString());

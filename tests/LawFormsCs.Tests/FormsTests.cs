@@ -2,6 +2,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using iTextSharp.text.pdf;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -139,6 +140,34 @@ namespace LawFormsCs.Tests
             tvClient.SelectedNode = tvClient.Nodes[0];
             Click(userForm, "bSubNode");
             Assert.Equal(new[] { "XMLUser.xml", "asdf" }, tvClient.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void AddFormsToClientCopiesTheTemplatesAndFillsTheAffidavit()
+        {
+            UserForm userForm = OpenUser();
+            AddClient(userForm, "Smith", "Jones");
+            TreeView tvClient = (TreeView)userForm.Controls["tvClient"];
+            tvClient.SelectedNode = null;
+            Click(userForm, "bAddFormToClient");
+            Assert.Null(Open<AddFormsForm>());
+
+            tvClient.SelectedNode = tvClient.Nodes[0];
+            Click(userForm, "bAddFormToClient");
+            AddFormsForm addForms = Open<AddFormsForm>();
+            ListBox lbForms = (ListBox)addForms.Controls["lbForms"];
+            lbForms.SetSelected(0, true);
+            lbForms.SetSelected(1, true);
+            Click(addForms, "bAddFormsToClient");
+
+            string affidavit = "Affidavit of Plaintiff (for Uncontested Divorce) (Form Only).pdf";
+            Assert.Equal(new[] { affidavit, "Summons.pdf", "XMLUser.xml" },
+                tvClient.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n, System.StringComparer.Ordinal));
+            AcroFields fields = new PdfReader(Path.Combine(Profiles, @"ann\SmithvJones\" + affidavit)).AcroFields;
+            Assert.Equal("Smith|Jones|Ann Lee|1 Main St|Austin,TX,78701|555-1234|Yes|Yes",
+                string.Join("|", new[] { "PLAINTIFF", "DEFENDANT", "Name", "Address", "1", "Telephone Number", "Check Box278", "Check Box281" }.Select(fields.GetField)));
+            AcroFields summons = new PdfReader(Path.Combine(Profiles, @"ann\SmithvJones\Summons.pdf")).AcroFields;
+            Assert.Equal("", summons.GetField("PLAINTIFF") + summons.GetField("DEFENDANT"));
         }
     }
 }
