@@ -73,7 +73,7 @@ namespace LawFormsCs
             string directory = Application.StartupPath + @"\Forms\Divorce Forms Without Children";
             ArrayList lawformsArr = new ArrayList();
 
-            foreach (String i in Directory.GetFiles(directory))
+            foreach (String i in Directory.GetFiles(directory, "*.pdf"))
             {
                 string mypath = i;
                 // "...\Divorce Forms Without Children\Summons.pdf" is listed as "Summons.pdf".

@@ -50,9 +50,9 @@ namespace LawFormsCs
         {
             try
             {
-                // Only node text containing a dot is treated as a file. The parent node's text is
-                // taken as the case folder when the path is rebuilt.
-                if (e.Node.Text.Contains("."))
+                // Only a child node whose text contains a dot is treated as a file. The parent
+                // node's text is taken as the case folder when the path is rebuilt.
+                if (e.Node.Parent != null && e.Node.Text.Contains("."))
                 {
 
                     System.Diagnostics.Debug.Write(e.Node.Parent.Text);

@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
 using Xunit;
@@ -125,6 +126,12 @@ namespace LawFormsCs.Tests
             dialog = AddClient(userForm, "Smith", "Jones");
             Assert.False(dialog.IsDisposed);
             Assert.False(File.Exists(Path.Combine(Profiles, @"ann\SmithvJones\XMLUser.xml")));
+
+            // A case folder whose name holds a dot is no file: double-clicking it opens nothing.
+            AddClient(userForm, "Smith Jr.", "Jones");
+            TreeNode dotted = tvClient.Nodes.Cast<TreeNode>().Single(n => n.Text == "Smith Jr.vJones");
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tvClient, new object[] { new TreeNodeMouseClickEventArgs(dotted, MouseButtons.Left, 2, 0, 0) });
         }
 
         [Fact]
