@@ -67,7 +67,7 @@ namespace LawFormsCs
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bAddNewClient_Click(object sender, EventArgs e)
         {
             AddNewClientForm anc = new AddNewClientForm(this);
             anc.Show();
@@ -188,7 +188,7 @@ namespace LawFormsCs
             this.bAddNewClient.TabIndex = 3;
             this.bAddNewClient.Text = "Add New Client";
             this.bAddNewClient.UseVisualStyleBackColor = true;
-            this.bAddNewClient.Click += new System.EventHandler(this.button1_Click);
+            this.bAddNewClient.Click += new System.EventHandler(this.bAddNewClient_Click);
             // 
             // bSubNode
             // 
