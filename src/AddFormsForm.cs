@@ -61,7 +61,6 @@ namespace LawFormsCs
             // The case folder must hold XMLUser.xml with at least one Clients row. Rows[0] throws
             // when the table is empty.
             users.ReadXml(Application.StartupPath + @"\Profiles\" + userRow["Username"] + @"\" + selectedNode.Text + @"\XMLUser.xml");
-            DataTable client = users.Tables["Clients"];
             clientRow = users.Tables["Clients"].Rows[0];
             
             this.userRow = userRow;
@@ -73,11 +72,10 @@ namespace LawFormsCs
             string directory = Application.StartupPath + @"\Forms\Divorce Forms Without Children";
             ArrayList lawformsArr = new ArrayList();
 
-            foreach (String i in Directory.GetFiles(directory, "*.pdf"))
+            foreach (String file in Directory.GetFiles(directory, "*.pdf"))
             {
-                string mypath = i;
                 // "...\Divorce Forms Without Children\Summons.pdf" is listed as "Summons.pdf".
-                lawformsArr.Add(new LawForm(mypath.Remove(0, directory.Length + 1),i));
+                lawformsArr.Add(new LawForm(file.Remove(0, directory.Length + 1), file));
             }
             lbForms.DataSource = lawformsArr;
             lbForms.DisplayMember = "name";
